@@ -34,7 +34,7 @@ namespace GALLANIX.WebServer.Controllers
             this.LoggedInUserId = loggedInUserId;
             this.LoggedInUsername = loggedInUsername;
             this.LoggedInUserGuid = loggedInUserGuid;
-            this.CurrentLocaleId = (Int32)this.WebSessionInfo.LocaleId;
+            this.CurrentLocaleId = this.WebSessionInfo.LocaleId;
             // The same identity object is handed to every handler created below.
             this.UserEntity = new UserEntity() { userId = LoggedInUserId, userGUID = LoggedInUserGuid, userName = LoggedInUsername };
         }
